@@ -1,0 +1,30 @@
+using System;
+
+namespace Applications.Core.Interop.Windows
+{
+    public unsafe partial class UserProfile : IDisposable
+    {
+        UserProfileInternal* _userProfileInternal;
+        public UserProfile()
+        {
+            _userProfileInternal = null;
+        }
+
+        /// <summary>
+        /// Native profile memory is released only on the disposing path, which Dispose takes.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                ReleaseProfile();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}
