@@ -55,6 +55,13 @@ namespace Applications.Core.Interop.Windows
                 _certCheck = null;
             }
         }
+        void Initialize(string userProfileFile)
+        {
+            _userProfileFile = userProfileFile;
+            _providers = new ObservableCollection<AuthenticationProvider>();
+            _certCheck = CertCheckLib.CertCheck.create();
+            _isDigitalCertificateValid = CertCheckLib.CertCheck.check(_certCheck);
+        }
         #endregion
 
         #region Public Methods
@@ -111,6 +118,10 @@ namespace Applications.Core.Interop.Windows
 
         public void SignOut()
         {
+            _authenticationProviderToBeSignedOut?.SignOut();
+            _authenticationProviderToBeSignedOut = null;
+            _result = ValidationResult.NotValidated;
+            _currentState = AccessControllerState.Idle;
         }
         protected virtual void Dispose(bool disposing)
         {

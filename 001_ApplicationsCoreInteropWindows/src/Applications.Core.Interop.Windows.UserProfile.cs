@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace Applications.Core.Interop.Windows
 {
@@ -8,6 +9,15 @@ namespace Applications.Core.Interop.Windows
         public UserProfile()
         {
             _userProfileInternal = null;
+        }
+
+        void ReleaseProfile()
+        {
+            if (null != _userProfileInternal)
+            {
+                Marshal.FreeHGlobal((IntPtr)_userProfileInternal);
+                _userProfileInternal = null;
+            }
         }
 
         /// <summary>
