@@ -57,6 +57,15 @@ namespace BriveTor
                 CanStatus = canStatus;
             }
         }
+        public class ConnectionStatusChangedEventArgs : EventArgs
+        {
+            public AdapterStatusType AdapterStatus { get; }
+
+            public ConnectionStatusChangedEventArgs(AdapterStatusType adapterStatus)
+            {
+                AdapterStatus = adapterStatus;
+            }
+        }
         public enum AdapterStatusType
         {
             DeviceOfSelectedTypeNotFound,

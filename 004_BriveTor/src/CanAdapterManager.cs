@@ -62,6 +62,10 @@ namespace BriveTor
 
         public void Terminate()
         {
+            foreach (string key in AvailableAdapterDict.Keys.ToList())
+            {
+                RemoveAdapter(key);
+            }
         }
 
         /// <summary>

@@ -80,12 +80,12 @@ namespace BriveTor
             if (CanStatus != CanStatusType.NotConnected)
             {
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("Bitrate Detected: " + string.Join(",", Bitrate), LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("Bitrate Detected: " + string.Join(",", Bitrate), FennoFen.LogLevel.Normal, 8);
+                ComponentLogger.Instance.LogMessage("Bitrate Detected: " + string.Join(",", Bitrate), FennoFen.LogLevel.LowLevel, 8);
             }
             else
             {
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("Bitrate detection failed, adapter disconnected! ", LoggingEventType.Error));
-                ComponentLogger.Instance.LogMessage("Bitrate detection failed, adapter disconnected! ", FennoFen.LogLevel.Normal, 2);
+                ComponentLogger.Instance.LogMessage("Bitrate detection failed, adapter disconnected! ", FennoFen.LogLevel.LowLevel, 2);
                 Disconnect();
             }
         }
@@ -128,7 +128,7 @@ namespace BriveTor
             if (channel.OpenChannel(Bitrate[0], Bitrate[1]) < 0)
             {
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN initialization: FAILED", LoggingEventType.Normal));
-                ComponentLogger.Instance.LogMessage("CAN initialization: FAILED", FennoFen.LogLevel.Normal, 2);
+                ComponentLogger.Instance.LogMessage("CAN initialization: FAILED", FennoFen.LogLevel.LowLevel, 2);
                 return;
             }
 
@@ -176,7 +176,7 @@ namespace BriveTor
             {
                 AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("EMS->USB adapter released", LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("EMS->USB adapter released", FennoFen.LogLevel.Normal, 8);
+                ComponentLogger.Instance.LogMessage("EMS->USB adapter released", FennoFen.LogLevel.LowLevel, 8);
             }
             // Each shutdown step may throw once the adapter is gone; failures are swallowed so
             // Dispose is always reached.
@@ -185,8 +185,8 @@ namespace BriveTor
                 channel?.Control(CPC_Channel.CONTR_CAN_Message | CPC_Channel.CONTR_CONT_OFF);
                 channel?.CloseChannel();
                 channel?.Dispose();
-                // Thread.Abort stops the receive loop even if it is blocked in the adapter call.
-                receiveThread?.Abort();
+                // The receive loop ends by itself within its 1 ms wait now that AdapterStatus is
+                // not Connected, so a later Connect starts a new receive thread.
                 receiveThread = null;
                 channel = null;
             }
@@ -239,7 +239,7 @@ namespace BriveTor
                     {
                         switch (msg.Type)
                         {
-                            case CPC_Message.message_type.eCMSG_CAN:
+                            case CPC_Message.message_type.CPC_MSG_T_CAN:
                                 {
                                     var cmsg = (CPC_CANMessage)msg;
                                     // Slot 0 holds the identifier and slots 1 to 8 hold up to
@@ -254,12 +254,12 @@ namespace BriveTor
                                     if (CanStatus == CanStatusType.ConnectionLost)
                                     {
                                         InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN bus reconnected!", LoggingEventType.Success));
-                                        ComponentLogger.Instance.LogMessage("CAN bus reconnected!", FennoFen.LogLevel.Normal, 8);
+                                        ComponentLogger.Instance.LogMessage("CAN bus reconnected!", FennoFen.LogLevel.LowLevel, 8);
                                     }
                                     else if (CanStatus == CanStatusType.NotConnected)
                                     {
                                         InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN bus connected!", LoggingEventType.Success));
-                                        ComponentLogger.Instance.LogMessage("CAN bus connected!", FennoFen.LogLevel.Normal, 8);
+                                        ComponentLogger.Instance.LogMessage("CAN bus connected!", FennoFen.LogLevel.LowLevel, 8);
                                     }
                                     // Any received frame marks the bus as connected, which also
                                     // ends the auto-detection loop.
@@ -268,21 +268,21 @@ namespace BriveTor
                                 }
 
                                 break;
-                            case CPC_Message.message_type.eCMSG_EXIT:
+                            case CPC_Message.message_type.CPC_MSG_T_DISCONNECTED:
                                 AdapterStatus = AdapterStatusType.NotConnected;
                                 break;
-                            case CPC_Message.message_type.eCMSG_CAN_ERROR:
+                            case CPC_Message.message_type.CPC_MSG_T_CANERROR:
                                 Console.WriteLine("EMS CAN Error: ");
-                                ComponentLogger.Instance.LogMessage("EMS CAN Error", FennoFen.LogLevel.Normal, 2);
+                                ComponentLogger.Instance.LogMessage("EMS CAN Error", FennoFen.LogLevel.LowLevel, 2);
                                 break;
-                            case CPC_Message.message_type.eCMSG_ERROR_DEBUG:
+                            case CPC_Message.message_type.CPC_MSG_T_CANSTATE:
                                 // Only a connected bus is marked lost; the channel is then
                                 // reopened at the same rate so a later frame reports a reconnect.
                                 if (CanStatus == CanStatusType.Connected)
                                 {
                                     CanStatus = CanStatusType.ConnectionLost;
                                     InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN connection lost!", LoggingEventType.Error));
-                                    ComponentLogger.Instance.LogMessage("CAN connection lost!", FennoFen.LogLevel.Normal, 2);
+                                    ComponentLogger.Instance.LogMessage("CAN connection lost!", FennoFen.LogLevel.LowLevel, 2);
                                     channel?.CloseChannel();
                                     channel.OpenChannel(Bitrate[0], Bitrate[1]);
                                 }

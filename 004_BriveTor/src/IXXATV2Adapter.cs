@@ -40,7 +40,7 @@ namespace BriveTor
             
             mDevice = device;
             ChannelNumber = channelNumber;
-            Type = CanAdapterType.IXXATV2;
+            Type = CanAdapterType.IXXAT;
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace BriveTor
                     {
                         InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN bus reconnected!", LoggingEventType.Success));
                     }
-                    else if (CanStatus == CanStatusType.NotResponding)
+                    else if (CanStatus == CanStatusType.NotConnected)
                     {
                         InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN bus connected!", LoggingEventType.Success));
                     }
@@ -385,8 +385,8 @@ namespace BriveTor
         public override void Connect(BitrateType brType)
         {
             ComponentLogger.Instance.LogTraceMessage("Connect");
-            // A first data frame moves from NotConnected straight to Connected without logging
-            // "CAN bus connected!". That message is only issued when coming from NotResponding.
+            // A first data frame moves from NotConnected to Connected and logs "CAN bus
+            // connected!".
             CanStatus = CanStatusType.NotConnected;
             bool autoDetect = false;
             if (brType == BitrateType.br125)

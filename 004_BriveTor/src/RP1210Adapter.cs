@@ -17,8 +17,8 @@ namespace BriveTor
         /// </summary>
         private ManualResetEvent _syncReceiveDisconnectionResetEvent = new ManualResetEvent(true);
         /// <summary>
-        /// Nothing shown ever sets this, so the receive parsers skip the extra echo byte only if a
-        /// caller changes it.
+        /// Connect sets this when the driver takes the echo command, so the receive parsers skip the
+        /// echo byte that then follows the timestamp.
         /// </summary>
         private bool _isEchoModeSet;
         private RP1210DeviceInfo m_deviceInfo = null;
@@ -54,11 +54,11 @@ namespace BriveTor
             string WinDirPath = System.Environment.GetEnvironmentVariable("windir");
             if (Environment.Is64BitProcess)
             {
-                WinDirPath = WinDirPath + "\\System32\\" + m_deviceInfo.DevicePrefix + ".dll";
+                WinDirPath = WinDirPath + System.IO.Path.DirectorySeparatorChar + "System32" + System.IO.Path.DirectorySeparatorChar + m_deviceInfo.DevicePrefix + ".dll";
             }
             else
             {
-                WinDirPath = WinDirPath + "\\SysWOW64\\" + m_deviceInfo.DevicePrefix + ".dll";
+                WinDirPath = WinDirPath + System.IO.Path.DirectorySeparatorChar + "SysWOW64" + System.IO.Path.DirectorySeparatorChar + m_deviceInfo.DevicePrefix + ".dll";
             }
             IntPtr h = RP1210Basic.LoadLibrary(WinDirPath);
             // The API entry points are bound before the handle is stored, so a failure here leaves
@@ -159,8 +159,9 @@ namespace BriveTor
                         // also come back through RP1210_ReadMessage.
                         byte[] echoMode = new byte[1];
                         echoMode[0] = 1;
-                        short ret = RP1210Basic.RP1210_SendCommand(RP1210Basic.RP1210Command.SetAllFiltersStatesToPass, m_clientID, null, 0);
-                        short ret2 = RP1210Basic.RP1210_SendCommand(RP1210Basic.RP1210Command.SetEchoTxAndRxOnSameRead, m_clientID, echoMode, 1);
+                        short ret = RP1210Basic.RP1210_SendCommand((short)RP1210CommandType.SET_FILTER_STATES_TO_PASS_CMD, m_clientID, null, 0);
+                        short ret2 = RP1210Basic.RP1210_SendCommand((short)RP1210CommandType.SET_ECHO_TRANSMITTED_CMD, m_clientID, echoMode, 1);
+                        _isEchoModeSet = ret2 == 0;
                         // The read thread starts only when both commands succeed. If either fails
                         // the client stays connected but no reads happen.
                         if (!(CheckIfError(ret2) || CheckIfError(ret)))
@@ -260,7 +261,7 @@ namespace BriveTor
                 int byteIndex = 0;
                 try
                 {
-                    if(MessageAddressType == MessageAddressType_Enum.MSG_STANDARD)
+                    if(MessageAddressType == MessageType.Standard)
                     {
                         finalFrame = new byte[3 + data.Length];
                         finalFrame[0] = 0;

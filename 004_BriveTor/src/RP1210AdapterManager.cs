@@ -29,7 +29,7 @@ namespace BriveTor
             IniData data;
                    //Read from the ini file
             string windir = System.Environment.GetEnvironmentVariable("windir");
-            string path = windir + "\\";
+            string path = windir + System.IO.Path.DirectorySeparatorChar;
             // The INI name follows the process bitness, so it always matches the DLL folder that
             // RP1210Adapter.LoadLibrary picks.
             if (Environment.Is64BitProcess)
@@ -64,7 +64,7 @@ namespace BriveTor
                         Dictionary<string, RP1210DeviceInfo> deviceInfos = new Dictionary<string, RP1210DeviceInfo>();
                         try
                         {
-                            rp1210Data = parser.ReadFile(windir + "\\" + prefix + ".ini");
+                            rp1210Data = parser.ReadFile(windir + System.IO.Path.DirectorySeparatorChar + prefix + ".ini");
                             fileSuccess = true;
                         }
                         catch (Exception)

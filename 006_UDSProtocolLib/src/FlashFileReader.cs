@@ -157,6 +157,7 @@ namespace UDSProtocolLib
                 info.DataSize = recSizeInt;
                 m_dataRecordsList.Add(info);
             }
+            reader.Close();
         }
         /// <summary>
         /// Reads one line through the reader's character decoding and accepts \n, \r or \r\n as the

@@ -11,7 +11,7 @@ namespace UDSProtocolLib
     /// DataReceivedHandler, which sets a success flag or stores a value and then signals
     /// m_dataReceived.
     /// </summary>
-    class PDDIReflash
+    public class PDDIReflash
     {
         public enum RunLocation_t
         {
@@ -87,7 +87,7 @@ namespace UDSProtocolLib
             }
             catch (Exception ex)
             {
-                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
             }
         }
 
@@ -121,7 +121,7 @@ namespace UDSProtocolLib
                         }
                         break;
                     case "71":
-                        receivedID = (ushort)(((long[])e.ReceivedData)[2] * 16 * 16 + ((long[])e.ReceivedData)[1]);
+                        receivedID = (ushort)(((long[])e.ReceivedData)[2] * 16 * 16 + ((long[])e.ReceivedData)[3]);
                         switch (receivedID)
                         {
                             case (ushort)RoutineType.AppEraseCheck:
@@ -175,7 +175,7 @@ namespace UDSProtocolLib
             }
             catch(Exception ex)
             {
-                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
 
             }
 }
@@ -203,7 +203,7 @@ namespace UDSProtocolLib
                 {
                     if (retry == 3)//catch the Exception for the last retry
                     {
-                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                         throw ex;
                     }
                 }
@@ -224,7 +224,7 @@ namespace UDSProtocolLib
                     }
                     catch (Exception ex)
                     {
-                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                         throw ex;
                     }
 
@@ -234,7 +234,7 @@ namespace UDSProtocolLib
                     }
                     catch (Exception ex)
                     {
-                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                         throw ex;
                     }
                     try
@@ -243,7 +243,7 @@ namespace UDSProtocolLib
                     }
                     catch (Exception ex)
                     {
-                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                         throw ex;
                     }
                 }
@@ -257,7 +257,7 @@ namespace UDSProtocolLib
                 }
                 catch (Exception ex)
                 {
-                    UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                    UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                     throw ex;
                 }
             }
@@ -270,7 +270,7 @@ namespace UDSProtocolLib
             }
             catch (Exception ex)
             {
-                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                 throw ex;
             }
             TransferBlocks();
@@ -280,7 +280,7 @@ namespace UDSProtocolLib
             }
             catch (Exception ex)
             {
-                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
 
                 throw ex;
             }
@@ -291,7 +291,7 @@ namespace UDSProtocolLib
             }
             catch (Exception ex)
             {
-                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
 
             }
 
@@ -431,15 +431,15 @@ namespace UDSProtocolLib
                 {
                     DataRecordInfo currentRecordInfo = dataRecord[j];
                     // BitConverter gives the byte order of the host, which is little-endian on
-                    // usual .NET platforms. The two BlockCopy calls fill bytes 0-7 and overwrite
-                    // the values set in bytes 0 and 1.
+                    // usual .NET platforms. The two BlockCopy calls fill bytes 2-9 after the
+                    // values set in bytes 0 and 1.
                     byte[] startAddrBytes = BitConverter.GetBytes(currentRecordInfo.StartAddress);
                     byte[] dataSizeBytes = BitConverter.GetBytes(currentRecordInfo.DataSize);
                     byte[] value = new byte[10];
                     value[0] = 0;
                     value[1] = 0x44;
-                    System.Buffer.BlockCopy(startAddrBytes, 0, value, 0, 4);
-                    System.Buffer.BlockCopy(dataSizeBytes, 0, value, 4, 4);
+                    System.Buffer.BlockCopy(startAddrBytes, 0, value, 2, 4);
+                    System.Buffer.BlockCopy(dataSizeBytes, 0, value, 6, 4);
                    
                     try
                     {
@@ -449,7 +449,7 @@ namespace UDSProtocolLib
                     }
                     catch (Exception ex)
                     {
-                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                     }
                     if (m_requestDownload == false)
                         throw new Exception("RequestDownload Failed.");
@@ -476,7 +476,7 @@ namespace UDSProtocolLib
                         }
                         catch (Exception ex)
                         {
-                            UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                            UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                         }
                         if (m_transferData == false)
                             throw new Exception("TransferData Failed");
@@ -494,7 +494,7 @@ namespace UDSProtocolLib
                     }
                     catch (Exception ex)
                     {
-                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                        UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
                     }
                     if (m_requestTransferExit == false)
                         throw new Exception("RequestTransferExit Failed");
@@ -505,7 +505,7 @@ namespace UDSProtocolLib
             catch (Exception ex)
             {
 
-                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.LOG_ERROR);
+                UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
 
             }
 

@@ -30,7 +30,7 @@ namespace UDSProtocolLib
             }
         }
 
-        public void LogMessage(string text, LogLevel level, long category, [CallerFilePath]string fileName = "", [CallerMemberName] string memberName = "", [CallerLineNumber] long lineNumber = 0)
+        public void LogMessage(string text, LogLevel level, long category = (long)LogCategory.LogError, [CallerFilePath]string fileName = "", [CallerMemberName] string memberName = "", [CallerLineNumber] long lineNumber = 0)
         {
             // Output goes to the console, not to m_logger; the logger only switches logging on, so
             // nothing is written until a non-null logger is set.

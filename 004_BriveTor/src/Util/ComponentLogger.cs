@@ -34,11 +34,13 @@ namespace BriveTor.Util
         /// The compiler fills fileName, memberName and lineNumber at each call site when they are
         /// left out, so callers pass only the leading arguments.
         /// </summary>
-        public void LogMessage( string text, LogLevel level, long category, [System.Runtime.CompilerServices.CallerFilePath] string fileName = "", [System.Runtime.CompilerServices.CallerMemberName] string memberName = "", [System.Runtime.CompilerServices.CallerLineNumber] long lineNumber = 0)
+        public void LogMessage( string text, LogLevel level = LogLevel.LowLevel, long category = (long)LogCategory.LogGeneral, [System.Runtime.CompilerServices.CallerFilePath] string fileName = "", [System.Runtime.CompilerServices.CallerMemberName] string memberName = "", [System.Runtime.CompilerServices.CallerLineNumber] long lineNumber = 0)
         {
+            m_logger?.LogMessage(text, level, category, fileName, memberName, lineNumber);
         }
         public void LogTraceMessage(string text, [System.Runtime.CompilerServices.CallerFilePath] string fileName = "", [System.Runtime.CompilerServices.CallerMemberName] string memberName = "", [System.Runtime.CompilerServices.CallerLineNumber] long lineNumber = 0)
         {
+            m_logger?.LogTraceMessage(text, fileName, memberName, lineNumber);
         }
     }
 }

@@ -1,0 +1,10 @@
+namespace BriveTor
+{
+    public enum LoggingEventType
+    {
+        Normal,
+        Success,
+        Warning,
+        Error
+    }
+}
