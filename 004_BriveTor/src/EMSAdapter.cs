@@ -285,6 +285,8 @@ namespace BriveTor
                                     ComponentLogger.Instance.LogMessage("CAN connection lost!", FennoFen.LogLevel.LowLevel, 2);
                                     channel?.CloseChannel();
                                     channel.OpenChannel(Bitrate[0], Bitrate[1]);
+                                    channel.Control(CPC_Channel.CONTR_CAN_Message | CPC_Channel.CONTR_CONT_ON);
+                                    channel.Control(CPC_Channel.CONTR_CAN_State | CPC_Channel.CONTR_CONT_ON);
                                 }
 
                                 break;
