@@ -17,12 +17,18 @@ namespace BriveTor
         public delegate short SendCommandFunc(short nCommandNumber, short nClientID, byte[] fpchClientCommand, short nMessageSize);
         private delegate short GetErrorMessageFunc(short errorCode, byte[] fpchDescription);
 
+        private const short NotInitialized = (short)RP1210Adapter.RP1210ErrorCodes.ERR_DLL_NOT_INITIALIZED;
+
+        /// <summary>
+        /// Until LoadAPI binds a driver, as for an adapter that never connected and is disconnected
+        /// by CanAdapterManager.Terminate, these answer ERR_DLL_NOT_INITIALIZED.
+        /// </summary>
         public static ClientConnectFunc RP1210_ClientConnect;
-        public static ClientDisconnectFunc RP1210_ClientDisconnect;
+        public static ClientDisconnectFunc RP1210_ClientDisconnect = _ => NotInitialized;
         public static SendMessageFunc RP1210_SendMessage;
         public static ReadMessageFunc RP1210_ReadMessage;
         public static SendCommandFunc RP1210_SendCommand;
-        private static GetErrorMessageFunc s_getErrorMessage;
+        private static GetErrorMessageFunc s_getErrorMessage = (_, _) => NotInitialized;
 
         public static IntPtr LoadLibrary(string path)
         {
