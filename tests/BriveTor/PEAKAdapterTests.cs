@@ -1,5 +1,4 @@
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.Linq;
 using BriveTor;
 using Xunit;
@@ -24,12 +23,8 @@ namespace Tests.BriveTor
 
         private static long[] Next(ConcurrentQueue<long[]> frames)
         {
-            long[] frame;
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!frames.TryDequeue(out frame) && watch.ElapsedMilliseconds < 5000)
-            {
-                System.Threading.Thread.Sleep(10);
-            }
+            long[] frame = null;
+            DeviceTableFile.WaitFor(() => frames.TryDequeue(out frame));
             return frame;
         }
 

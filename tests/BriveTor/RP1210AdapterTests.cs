@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -60,12 +59,8 @@ namespace Tests.BriveTor
 
         private static long[] Next(ConcurrentQueue<long[]> frames, int length)
         {
-            long[] frame;
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!frames.TryDequeue(out frame) && watch.ElapsedMilliseconds < 5000)
-            {
-                Thread.Sleep(10);
-            }
+            long[] frame = null;
+            DeviceTableFile.WaitFor(() => frames.TryDequeue(out frame));
             return frame?.Take(length).ToArray();
         }
 
