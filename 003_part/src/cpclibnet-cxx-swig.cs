@@ -130,13 +130,9 @@ public class CPC_INFO_T : IDisposable {
     } 
     get {
       IntPtr cPtr = cpclibnet_cxx_swigPINVOKE.CPC_INFO_T_msg_get(swigCPtr);
-      try {
-        return Marshal.PtrToStringAnsi(cPtr);
-      } finally {
-              // The native getter hands back a freshly allocated copy of the text, so it is freed
-              // here even when conversion throws; a null pointer gives a null string.
-              Marshal.FreeHGlobal(cPtr);
-      }
+      // The native getter hands back the struct's own text, which the struct frees, so only a copy
+      // is taken here; a null pointer gives a null string.
+      return Marshal.PtrToStringAnsi(cPtr);
     } 
   }
 
