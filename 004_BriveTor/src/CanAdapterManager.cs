@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Management;
+using System.Runtime.CompilerServices;
 using BriveTor.Util;
 
 namespace BriveTor
@@ -140,6 +141,10 @@ namespace BriveTor
             }
         }
 
+        /// <summary>
+        /// Runs one at a time with UpdateAdapters, as the two watchers may call them at once.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void InitAdapters()
         {
             ComponentLogger.Instance.LogTraceMessage(System.Reflection.MethodBase.GetCurrentMethod().Name + " Entry");
@@ -206,6 +211,7 @@ namespace BriveTor
         /// <summary>
         /// Update adapters
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void UpdateAdapters()
         {
 

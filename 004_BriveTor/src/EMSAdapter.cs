@@ -49,12 +49,13 @@ namespace BriveTor
             Thread.Sleep(1000);
             // Only the receive thread moves CanStatus out of NotConnected, on the first received
             // frame, so each rate gets about one second to see traffic before the next is tried.
-            while ((CanStatus == CanStatusType.NotConnected) && (q.Count > 0))
+            // A Disconnect meanwhile ends the probing, and may already have dropped the channel.
+            while ((CanStatus == CanStatusType.NotConnected) && (q.Count > 0) && (AdapterStatus == AdapterStatusType.Connected))
             {
                 Bitrate = BitrateTypeToEMSBitrate(q.Dequeue());
                 // The channel stays open while probing; only the baud rate changes, so the receive
                 // thread keeps running across attempts.
-                channel.SetBaudrate(Bitrate[0], Bitrate[1]);
+                channel?.SetBaudrate(Bitrate[0], Bitrate[1]);
                 Thread.Sleep(1000);
             }
 
@@ -287,6 +288,7 @@ namespace BriveTor
                                     channel.OpenChannel(Bitrate[0], Bitrate[1]);
                                     channel.Control(CPC_Channel.CONTR_CAN_Message | CPC_Channel.CONTR_CONT_ON);
                                     channel.Control(CPC_Channel.CONTR_CAN_State | CPC_Channel.CONTR_CONT_ON);
+                                    channel.Control(CPC_Channel.CONTR_BusError | CPC_Channel.CONTR_CONT_ON);
                                 }
 
                                 break;

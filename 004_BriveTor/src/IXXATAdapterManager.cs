@@ -41,7 +41,7 @@ namespace BriveTor
                     var vehicleNbr = aDevice.UniqueHardwareId;
 
 
-                    // The bus access layer opened here is never disposed in this method.
+                    // The bus access layer is only read for its resources, then released.
                     IBalObject bal = aDevice.OpenBusAccessLayer();
                     // Extract the Bus Access Layer
                     for (int i = 0; i < bal.Resources.Count; i++)
@@ -54,6 +54,7 @@ namespace BriveTor
                         // ends the scan, but entries added earlier are still returned.
                         _dict.Add("IXXAT(" + bal.Resources[i].ToString() + "):" + joinString, new IXXATV2Adapter(aDevice, (byte)i) { UniqueDeviceId = joinString });
                     }
+                    IXXATV2Adapter.DisposeVciObject(bal);
                 }
             }
             catch (Exception ex)

@@ -399,10 +399,9 @@ namespace BriveTor
                                         prefixArray[1] = pData[byteIndex++];
                                         prefixArray[2] = pData[byteIndex++];
                                         prefixArray[3] = pData[byteIndex++];
-                                        // This overwrites the third PGN byte taken on the line
-                                        // above with the next byte shifted left by 2. That is why
-                                        // index 3 ends up holding the priority field.
-                                        prefixArray[3] = (byte)(pData[byteIndex++] << 2);
+                                        // The priority, shifted left by 2, joins the data page
+                                        // bits of the third PGN byte, as in a 29-bit CAN id.
+                                        prefixArray[3] |= (byte)(pData[byteIndex++] << 2);
                                         byteIndex = byteIndex + 1; //skip pData[byteIndex]
                                         prefixArray[0] = pData[byteIndex++];
 
@@ -496,8 +495,13 @@ namespace BriveTor
         public override void Dispose()
         {
             ComponentLogger.Instance.LogTraceMessage("Dispose");
-            // The driver DLL is released before the base class cleans up. Nothing here stops the
-            // read thread or disconnects the client first.
+            // A connected client is disconnected and its read thread ended before the driver DLL
+            // is released, so no call is still running in it.
+            if (AdapterStatus == AdapterStatusType.Connected)
+            {
+                Disconnect();
+            }
+            m_readThread?.Join();
             RP1210Basic.FreeLibrary(m_hModule);
             base.Dispose();
         }

@@ -126,17 +126,17 @@ namespace BriveTor
                                 }
 
                                 // The Nth DeviceInformation section is read by the Nth ID in the
-                                // Devices list. With the "<=" bound, one section too many indexes
-                                // past the end of the list and throws.
-                                if (section.SectionName.Contains("DeviceInformation") && deviceIndex <= deviceSupportedList.Length)
+                                // Devices list; sections beyond the list are passed over.
+                                if (section.SectionName.Contains("DeviceInformation") && deviceIndex < deviceSupportedList.Length)
                                 {
                                     string deviceKey = "DeviceInformation" + deviceSupportedList[deviceIndex];
                                     int noOfMultiCANChannels = Convert.ToInt32(rp1210Data[deviceKey]["MultiCANChannels"]);
                                     totalMultiCANChannels = noOfMultiCANChannels;
-                                    // channelList keeps the raw channel count for each device, 0
-                                    // included. The loop below uses it to step through
+                                    // channelList keeps the number of descriptions each device
+                                    // adds: its channel count, or 1 for a device without
+                                    // MultiCANChannels. The loop below uses it to step through
                                     // deviceDescriptions.
-                                    channelList.Add(totalMultiCANChannels);
+                                    channelList.Add(Math.Max(totalMultiCANChannels, 1));
                                     short deviceID = Convert.ToInt16(rp1210Data[deviceKey]["DeviceID"]);
                                     string deviceDescription = rp1210Data[deviceKey]["DeviceDescription"];
                                     string deviceName = rp1210Data[deviceKey]["DeviceName"];
@@ -209,9 +209,7 @@ namespace BriveTor
                                         }
                                     }
                                     // Devices take consecutive runs of deviceDescriptions, each of
-                                    // length channelList[i]. A device whose count is 0 gets no
-                                    // adapter, because its run is empty even though it added one
-                                    // description.
+                                    // length channelList[i].
                                     start = currentChannel;
                                     end = channelList[i];
                                     for (int k = start; k < end+start; k++)

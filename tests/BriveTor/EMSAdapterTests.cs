@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using BriveTor;
 using cpclibnet;
@@ -101,6 +102,17 @@ namespace Tests.BriveTor
             }
             Assert.Equal(BitrateType.br250, found);
             Assert.Contains("Bitrate Detected: 1,28", m_log);
+        }
+
+        [Fact]
+        public void DisconnectWhileFindingTheBitrateEndsTheSearch()
+        {
+            CanAdapter adapter = Connect(BitrateType.none);
+            Thread search = (Thread)typeof(EMSAdapter).GetField("autoBaudDetectionThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(adapter);
+            // The first rate is being probed when the adapter is released.
+            Thread.Sleep(300);
+            adapter.Disconnect();
+            Assert.True(search.Join(5000));
         }
     }
 }

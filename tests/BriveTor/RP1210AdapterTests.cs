@@ -95,8 +95,9 @@ namespace Tests.BriveTor
         [Fact]
         public void J1939AndISO15765MessagesPassThroughTheirParsers()
         {
-            byte[] j1939 = { 0x00, 0xEF, 0x00, 0x06, 0xF9, 0x17, 0x11, 0x22 }, iso = { 0, 0, 0, 0x07, 0xE0, 0x22, 0xF1, 0x90 };
-            Pass(Protocol.RP1210_TRANSPORT_J1939, j1939, new long[] { 0x18EF0017, 0x11, 0x22 });
+            // The PGN 0x1EF00 has its data page bit set, beside the priority 6.
+            byte[] j1939 = { 0x00, 0xEF, 0x01, 0x06, 0xF9, 0x17, 0x11, 0x22 }, iso = { 0, 0, 0, 0x07, 0xE0, 0x22, 0xF1, 0x90 };
+            Pass(Protocol.RP1210_TRANSPORT_J1939, j1939, new long[] { 0x19EF0017, 0x11, 0x22 });
             Pass(Protocol.RP1210_TRANSPORT_ISO15765, iso, iso.Select(b => (long)b).ToArray());
         }
 
@@ -115,6 +116,41 @@ namespace Tests.BriveTor
             {
                 ab[0].Disconnect();
                 ab[1].Disconnect();
+            }
+        }
+
+        [Fact]
+        public void DisposeWhileConnectedDisconnectsTheClientFirst()
+        {
+            CanAdapter a = Adapters(Protocol.RP1210_RAW_CAN)[0];
+            Connect(a, BitrateType.br500);
+            Thread reader = (Thread)typeof(RP1210Adapter).GetField("m_readThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a);
+            a.Dispose();
+            Assert.Equal(CanAdapter.AdapterStatusType.NotConnected, a.AdapterStatus);
+            Assert.True(reader.Join(5000));
+        }
+
+        [Fact]
+        public void EveryListedDeviceGetsItsAdaptersWithOrWithoutChannels()
+        {
+            string windir = Path.Combine(Path.GetTempPath(), "rp1210-" + Guid.NewGuid());
+            Directory.CreateDirectory(windir);
+            Environment.SetEnvironmentVariable("windir", windir);
+            try
+            {
+                foreach (string master in new[] { "RP121032.ini", "RP121064.ini" })
+                {
+                    File.WriteAllText(Path.Combine(windir, master), "[RP1210Support]\nAPIImplementations=TEST1210\n");
+                }
+                // Device 2 has no MultiCANChannels; the third device section is not in the list.
+                File.WriteAllText(Path.Combine(windir, "TEST1210.ini"), "[VendorInformation]\nName=Test\nDevices=2,1\nProtocols=1\n" +
+                    "[DeviceInformation2]\nDeviceID=2\nDeviceDescription=Single\n[DeviceInformation1]\nDeviceID=1\nDeviceDescription=Dual\nMultiCANChannels=2\n" +
+                    "[DeviceInformation3]\nDeviceID=3\nDeviceDescription=Unlisted\n[ProtocolInformation1]\nProtocolString=CAN\nDevices=1,2\n");
+                Assert.Equal(new[] { "Dual:Channel-1", "Dual:Channel-2", "Single" }, RP1210AdapterManager.GetAdapters().Keys.OrderBy(k => k));
+            }
+            finally
+            {
+                Directory.Delete(windir, true);
             }
         }
 
