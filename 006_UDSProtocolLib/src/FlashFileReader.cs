@@ -46,11 +46,12 @@ namespace UDSProtocolLib
         List<SegmentInfo> m_segInfoList ;
 
         /// <summary>
-        /// Reads the whole file in one pass and replaces both lists on every call.
+        /// Reads the whole file in one pass and replaces both lists on every call. The file is
+        /// closed again whether the parse succeeds or throws.
         /// </summary>
         public void LoadFile(string filePath)
         {
-            BinaryReader reader = new BinaryReader(File.Open(filePath, FileMode.Open));
+            using BinaryReader reader = new BinaryReader(File.Open(filePath, FileMode.Open));
             m_dataRecordsList = new List<DataRecordInfo>();
             
             string headerStr = ReadLine(reader);
@@ -109,6 +110,10 @@ namespace UDSProtocolLib
             string dataStr = "";
             while (dataStr != null) {
                 dataStr = ReadLine(reader);
+                // A blank line is passed over, and the end of the file ends the data like an
+                // end-of-file record.
+                if (string.IsNullOrEmpty(dataStr))
+                    continue;
                 // A record starts after ':' as size (2 hex digits), address (4), type (2), then
                 // size data bytes; for example ":0401000011223344.." gives size 4, address 0x0100,
                 // type 0. The checksum after the data is not read.

@@ -94,7 +94,7 @@ namespace UDSProtocolLib
         /// <summary>
         /// Dispatches on the first byte of a positive response (request service id plus 0x40). A
         /// negative response (0x7F) sets no flag but still signals the event, so the caller sees
-        /// the earlier flag state.
+        /// the flag it cleared before the request.
         /// </summary>
         private void DataReceivedHandler(ReceivedEventArgs e)
         {
@@ -103,18 +103,16 @@ namespace UDSProtocolLib
                 switch (((long[])e.ReceivedData)[0].ToString("X"))
                 {
                     case "62":
-                        // Values are joined as if each element were one hex digit (times 16 per
-                        // place), not one byte (times 256). For example, elements [1]=0x02 and
-                        // [2]=0xF1 give 0xF1*256+0x02 in this ID, but the variant ID uses places
-                        // 16^3..16^0.
+                        // Values are joined one byte per element, low byte first. For example,
+                        // elements [1]=0x02 and [2]=0xF1 give 0xF1*256+0x02 in this ID.
                         ushort receivedID = (ushort)(((long[])e.ReceivedData)[2] * 16 * 16 + ((long[])e.ReceivedData)[1]);
                         switch (receivedID)
                         {
                             case (ushort)UDSIdentifier.VARIANT_ID:
-                                m_ECUVariantID = (int)(((long[])e.ReceivedData)[6] * 16 * 16 * 16 + ((long[])e.ReceivedData)[5] * 16 * 16 + ((long[])e.ReceivedData)[4] * 16 + ((long[])e.ReceivedData)[3]);
+                                m_ECUVariantID = (int)(((long[])e.ReceivedData)[6] * 256 * 256 * 256 + ((long[])e.ReceivedData)[5] * 256 * 256 + ((long[])e.ReceivedData)[4] * 256 + ((long[])e.ReceivedData)[3]);
                                 break;
                             case (ushort)UDSIdentifier.CUSTOMER_ID:
-                                m_accessID = (ushort)(((long[])e.ReceivedData)[4] * 16 + ((long[])e.ReceivedData)[3]);
+                                m_accessID = (ushort)(((long[])e.ReceivedData)[4] * 256 + ((long[])e.ReceivedData)[3]);
                                 break;
                             default:
                                 break;
@@ -154,12 +152,12 @@ namespace UDSProtocolLib
                         m_requestDownload = true;
                         m_ECUByteSize = (int)((long[])e.ReceivedData)[1];
                         // A length byte of 0x02 reads the block size from two elements, otherwise
-                        // from four, with the same per-element weighting of 16. The block size
-                        // limits the TRANSFER DATA payload below.
+                        // from four, most significant byte first. The block size limits the
+                        // TRANSFER DATA payload below.
                         if (m_ECUByteSize == 0x02)
-                            m_ECUBlockSize = (int)(((long[])e.ReceivedData)[3] * 16 + ((long[])e.ReceivedData)[2]);
+                            m_ECUBlockSize = (int)(((long[])e.ReceivedData)[2] * 256 + ((long[])e.ReceivedData)[3]);
                         else
-                            m_ECUBlockSize = (int)(((long[])e.ReceivedData)[5] * 16 * 16 * 16 + ((long[])e.ReceivedData)[4] * 16 * 16 + ((long[])e.ReceivedData)[3] * 16 + ((long[])e.ReceivedData)[2]);
+                            m_ECUBlockSize = (int)(((long[])e.ReceivedData)[2] * 256 * 256 * 256 + ((long[])e.ReceivedData)[3] * 256 * 256 + ((long[])e.ReceivedData)[4] * 256 + ((long[])e.ReceivedData)[5]);
 
                         break;
                     case "76":
@@ -182,22 +180,23 @@ namespace UDSProtocolLib
 
         /// <summary>
         /// Sequence: read run mode, prepare the session, unlock, erase, download, check, reset,
-        /// then poll for application mode. Each step that fails throws, except the reset and the
-        /// download.
+        /// then poll for application mode. Each step that fails throws, except the reset, and so
+        /// does an ECU that is not in application mode at the end.
         /// </summary>
         public void ExecuteReflash(string calFileName)
         {
             //Try 3 times to get the run location.
             m_calFileName = calFileName;
             int retry = 0;
-            // Each try waits one second first; only the third failure is rethrown, and a value
-            // read on an earlier try is overwritten by later tries.
+            // Each try waits one second first; the first success ends the tries, and only the
+            // third failure is rethrown.
             while (retry++ < 3)
             {
                 Thread.Sleep(1000);
                 try
                 {
                     RunLoc = GetRunLocation();
+                    break;
                 }
                 catch (Exception ex)
                 {
@@ -316,6 +315,8 @@ namespace UDSProtocolLib
 
                 }
             }
+            if (ecuRunLoc != RunLocation_t.Application)
+                throw new Exception("ECU did not start the application");
         }
         /// <summary>
         /// The run mode comes from the same variant ID read: 0 is boot, 1 is application, anything
@@ -354,10 +355,11 @@ namespace UDSProtocolLib
         {
             byte service = (byte)UDSServices.DIAG_SESSION_CTRL;
             byte[] data = { (byte)session };
+            // Each success flag is cleared before its request, so only this request's answer
+            // counts.
+            m_changeSession = false;
             udsManager.ExecuteService(service, data);
             m_dataReceived.WaitOne(1000);
-            // The success flags are set but never cleared, so after one success a later timeout
-            // still passes.
             if (m_changeSession == false)
                 throw new Exception("ChangeSession Failed.");
         }
@@ -366,6 +368,10 @@ namespace UDSProtocolLib
         {
             byte service = (byte)UDSServices.COMMUNICATION_CTRL;
             byte[] data = new byte[1];
+            // Sub-function 0x00 enables receiving and sending, 0x03 disables both.
+            if (!enabled)
+                data[0] = 0x03;
+            m_commControl = false;
             udsManager.ExecuteService(service, data);
             m_dataReceived.WaitOne(1000);
             if (m_commControl == false)
@@ -381,6 +387,7 @@ namespace UDSProtocolLib
             else
                 data[0] = 0x02;
 
+            m_DTCSetting = false;
             udsManager.ExecuteService(service, data);
             m_dataReceived.WaitOne(1000);
             if (m_DTCSetting == false)
@@ -409,6 +416,7 @@ namespace UDSProtocolLib
             // Routine control start (0x01) on routine id 0xFF00; the response is matched in the
             // handler as RoutineType.AppErase.
             byte[] data = { 0x01, 0xff, 0x00 };
+            m_eraseMemory = false;
             udsManager.ExecuteService(service, data);
             m_dataReceived.WaitOne(1000);
             if (m_eraseMemory == false)
@@ -417,7 +425,7 @@ namespace UDSProtocolLib
 
         /// <summary>
         /// Per record: request download, send the data in numbered blocks, then request transfer
-        /// exit. Every exception, including a failed file load, is logged and swallowed here.
+        /// exit. Every exception, including a failed file load, is logged and thrown on.
         /// </summary>
         public void TransferBlocks()
         {
@@ -430,17 +438,18 @@ namespace UDSProtocolLib
                 for (int j = 0; j < dataRecord.Count; j++)
                 {
                     DataRecordInfo currentRecordInfo = dataRecord[j];
-                    // BitConverter gives the byte order of the host, which is little-endian on
-                    // usual .NET platforms. The two BlockCopy calls fill bytes 2-9 after the
+                    // Address and size go most significant byte first (network order), whatever
+                    // the host's byte order. The two BlockCopy calls fill bytes 2-9 after the
                     // values set in bytes 0 and 1.
-                    byte[] startAddrBytes = BitConverter.GetBytes(currentRecordInfo.StartAddress);
-                    byte[] dataSizeBytes = BitConverter.GetBytes(currentRecordInfo.DataSize);
+                    byte[] startAddrBytes = BitConverter.GetBytes(System.Net.IPAddress.HostToNetworkOrder(currentRecordInfo.StartAddress));
+                    byte[] dataSizeBytes = BitConverter.GetBytes(System.Net.IPAddress.HostToNetworkOrder(currentRecordInfo.DataSize));
                     byte[] value = new byte[10];
                     value[0] = 0;
                     value[1] = 0x44;
                     System.Buffer.BlockCopy(startAddrBytes, 0, value, 2, 4);
                     System.Buffer.BlockCopy(dataSizeBytes, 0, value, 6, 4);
                    
+                    m_requestDownload = false;
                     try
                     {
                         udsManager.ExecuteService((byte)0x34/*request download*/, value);
@@ -468,6 +477,7 @@ namespace UDSProtocolLib
                         // 255 by the byte cast.
                         sendArray[0] = (byte)counter;
                         System.Buffer.BlockCopy(currentRecordInfo.DataArray, dataOffset, sendArray, 1, dataBlockSize);
+                        m_transferData = false;
                         try
                         {
                             udsManager.ExecuteService((byte)0x36 /*TRANSFER DATA */, sendArray);
@@ -487,6 +497,7 @@ namespace UDSProtocolLib
                        
                     }
 
+                    m_requestTransferExit = false;
                     try
                     {
                         udsManager.ExecuteService((byte)0x37, null);
@@ -506,7 +517,7 @@ namespace UDSProtocolLib
             {
 
                 UDSLogger.Instance.LogMessage(ex.Message, FennoFen.LogLevel.HighLevel);
-
+                throw;
             }
 
         }
@@ -517,6 +528,7 @@ namespace UDSProtocolLib
                 // Routine control start on 0xFF01, matched as RoutineType.AppEraseCheck, runs
                 // after the download to check the memory.
                 byte[] data = {0x01, 0xff, 0x01};
+                m_checkRoutine = false;
                   udsManager.ExecuteService(service, data);
                 m_dataReceived.WaitOne(1000);
                 if (m_checkRoutine == false)
@@ -528,6 +540,7 @@ namespace UDSProtocolLib
 
                 byte service = (byte)UDSServices.ECU_RESET;
                 byte[] data = { 0x01 };
+                m_ecuReset = false;
                    udsManager.ExecuteService(service, data);
                 m_dataReceived.WaitOne(1000);
                 if (m_ecuReset == false)

@@ -43,9 +43,9 @@ namespace Stubs
         public int RunLocation { get; private set; } = 1;
 
         /// <summary>
-        /// Answered for CUSTOMER_ID; the key is the seed XOR this id.
+        /// Answered for CUSTOMER_ID, low byte first; the key is the seed XOR this id.
         /// </summary>
-        public byte CustomerId { get; } = 0x5A;
+        public ushort CustomerId { get; } = 0x125A;
 
         public Ecu(Action<int, byte[]> send)
         {
@@ -158,7 +158,8 @@ namespace Stubs
                     int id = q[1] | q[2] << 8;
                     if (id != 0xF100 && id != 0xF101)
                         return Negative(s, 0x31);
-                    return new byte[] { 0x62, q[1], q[2], (byte)(id == 0xF100 ? RunLocation : CustomerId), 0, 0, 0 };
+                    int value = id == 0xF100 ? RunLocation : CustomerId;
+                    return new byte[] { 0x62, q[1], q[2], (byte)value, (byte)(value >> 8), 0, 0 };
                 case 0x27:
                     if (sub == 1)
                     {
@@ -198,11 +199,12 @@ namespace Stubs
                         return Negative(s, 0x31);
                     if (m_address >= 0)
                         return Negative(s, 0x22);
-                    m_address = BitConverter.ToInt32(q, 3);
-                    m_size = BitConverter.ToInt32(q, 7);
+                    // address and size, most significant byte first
+                    m_address = q[3] << 24 | q[4] << 16 | q[5] << 8 | q[6];
+                    m_size = q[7] << 24 | q[8] << 16 | q[9] << 8 | q[10];
                     m_written = 0;
                     m_counter = 1;
-                    return new byte[] { 0x74, 0x02, BLOCK_LENGTH, 0 };
+                    return new byte[] { 0x74, 0x02, 0, BLOCK_LENGTH };
                 case 0x36:
                     if (m_address < 0)
                         return Negative(s, 0x24);

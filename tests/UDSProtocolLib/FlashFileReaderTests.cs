@@ -63,5 +63,21 @@ namespace Tests.UDSProtocolLib
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void AFileThatFailsToParseIsClosedAgain()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "flash-" + Guid.NewGuid() + ".txt");
+            File.WriteAllLines(path, new[] { "CRC=1234ABCD", "NumberOfSegments=0", ":ZZ100000" });
+            try
+            {
+                Assert.Throws<FormatException>(() => new FlashFileReader().LoadFile(path));
+                File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

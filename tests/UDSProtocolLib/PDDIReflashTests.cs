@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -43,9 +44,10 @@ namespace Tests.UDSProtocolLib
         public void ExecuteReflashWritesEveryRecordAndStartsTheApplication()
         {
             string path = FlashFileReaderTests.WriteFile();
+            PDDIReflash reflash = new PDDIReflash(m_adapter1);
             try
             {
-                new PDDIReflash(m_adapter1).ExecuteReflash(path);
+                reflash.ExecuteReflash(path);
             }
             finally
             {
@@ -58,27 +60,30 @@ namespace Tests.UDSProtocolLib
                     Assert.Equal(FlashFileReaderTests.Records[r][i], m_ecu.Memory[FlashFileReaderTests.Addresses[r] + i]);
             }
             Assert.Equal(1, m_ecu.RunLocation);
+            // The reset locked the ECU again, so a check now gets a negative answer.
+            Assert.Throws<Exception>(() => reflash.CheckRoutine());
         }
 
         [Fact]
-        public void MissingFlashFileEndsInCheckRoutineFailedAndIsLogged()
+        public void MissingFlashFileEndsTheReflashBeforeTheCheckAndIsLogged()
         {
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
+            string message;
             Console.SetOut(output);
             UDSLogger.Instance.SetComponentLogger(new Logger());
             try
             {
                 PDDIReflash reflash = new PDDIReflash(m_adapter1);
-                Exception ex = Assert.Throws<Exception>(() => reflash.ExecuteReflash(Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid() + ".txt")));
-                Assert.Equal("Check Routine Failed", ex.Message);
+                Exception ex = Assert.Throws<FileNotFoundException>(() => reflash.ExecuteReflash(Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid() + ".txt")));
+                message = ex.Message;
             }
             finally
             {
                 UDSLogger.Instance.SetComponentLogger(null);
                 Console.SetOut(console);
             }
-            Assert.Contains("Check Routine Failed", output.ToString());
+            Assert.Contains(message, output.ToString());
             Assert.Equal(0, m_ecu.RunLocation);
         }
 
@@ -91,6 +96,12 @@ namespace Tests.UDSProtocolLib
             Assert.Equal(m_ecu.CustomerId, reflash.GetAccessID());
             reflash.ChangeSession(PDDIReflash.Session_t.Programming);
             Assert.Equal(PDDIReflash.RunLocation_t.Boot, reflash.GetRunLocation());
+
+            ConcurrentQueue<long[]> requests = new ConcurrentQueue<long[]>();
+            m_adapter2.ReceivedEvent += e => requests.Enqueue(e.ReceivedData.Take(1 + e.DataLength).ToArray());
+            reflash.CommunicationControl(false);
+            // Single frame to the ECU: length 2, service 0x28, sub-function 0x03 (disable both).
+            Assert.Contains(requests, f => f[0] == 0x7E0 && f[1] == 2 && f[2] == 0x28 && f[3] == 0x03);
         }
 
         [Fact]
