@@ -57,9 +57,12 @@ namespace cpclibnet {
       // and is returned to the caller unchanged.
       m_Handle = cpclibnet_cxx_swig.CPC_OpenChannel(m_Channel);
       if(m_Handle < 0) return m_Handle;
-      // The result of SetBaudrate is dropped, so a successful return here only means the channel
-      // opened, not that the timing was accepted.
-      SetBaudrate(btr0, btr1);
+      // A timing the device refuses closes the channel again and returns the device's code.
+      int retval = SetBaudrate(btr0, btr1);
+      if(retval < 0) {
+        CloseChannel();
+        return retval;
+      }
       return m_Handle;
     }
 

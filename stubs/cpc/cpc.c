@@ -213,13 +213,16 @@ CPC_INIT_PARAMS_T *CPC_GetInitParamsPtr(int h) {
   return c ? &c->init : NULL;
 }
 
-/* the btr0/btr1 written through CPC_GetInitParamsPtr become the channel's bitrate */
+/* the btr0/btr1 written through CPC_GetInitParamsPtr become the channel's bitrate; a bit of fewer
+   than the 8 time quanta CAN asks for (sync, TSEG1 + 1 and TSEG2 + 1 of btr1) is refused */
 int CPC_CANInit(int h, unsigned char confirm) {
   pthread_mutex_lock(&mu);
   chan *c = get(h);
-  if (c) c->rate = c->init.canparams.cc_params.sja1000.btr0 << 8 | c->init.canparams.cc_params.sja1000.btr1;
+  unsigned char btr1 = c ? c->init.canparams.cc_params.sja1000.btr1 : 0;
+  int r = !c ? CPC_ERR_CHANNEL_NOT_ACTIVE : 3 + (btr1 & 15) + (btr1 >> 4 & 7) < 8 ? CPC_ERR_WRONG_PARAMETERS : 0;
+  if (!r) c->rate = c->init.canparams.cc_params.sja1000.btr0 << 8 | btr1;
   pthread_mutex_unlock(&mu);
-  return c ? 0 : CPC_ERR_CHANNEL_NOT_ACTIVE;
+  return r;
 }
 
 int CPC_Control(int h, unsigned short value) {

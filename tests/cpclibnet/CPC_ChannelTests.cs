@@ -82,6 +82,8 @@ namespace Tests.cpclibnet
         {
             Assert.Equal(cpclibnet_cxx_swig.CPC_ERR_NO_MATCHING_CHANNEL, new CPC_Channel("CHAN09").OpenChannel(Rate250, Btr1));
             Assert.Equal(cpclibnet_cxx_swig.CPC_ERR_NO_INTERFACE_PRESENT, new CPC_Channel("CHAN02").OpenChannel(Rate250, Btr1));
+            // A refused timing leaves the channel closed, so it opens again below.
+            Assert.Equal(cpclibnet_cxx_swig.CPC_ERR_WRONG_PARAMETERS, new CPC_Channel("CHAN00").OpenChannel(Rate250, 0x00));
             using (CPC_Channel a = Open("CHAN00"))
             {
                 CPC_Channel again = new CPC_Channel("CHAN00");
