@@ -42,15 +42,14 @@ namespace BriveTor
         #region public function definition
 
         /// <summary>
-        /// The watchers start before Init creates the dictionary, so an event that arrives in
-        /// between would find AvailableAdapterDict still null.
+        /// Init creates the dictionary before the watchers start, so an early event finds it.
         /// </summary>
         public CanAdapterManager()
         {
             ComponentLogger.Instance.LogTraceMessage("CanAdapterManager constructor");
+            this.Init();
             SetUSBConnectedEventWatcher();
             SetUSBDisconnectedEventWatcher();
-            this.Init();
         }
 
         private void Init()
@@ -185,8 +184,7 @@ namespace BriveTor
             {
                 try
                 {
-                    // Errors while adding are swallowed without logging, unlike in
-                    // UpdateIXXATAdapters.
+                    // Errors while adding are logged, as in UpdateIXXATAdapters.
                     if (!AvailableAdapterDict.ContainsKey(key))
                     {
                         AddAdapter(key, AvailableResourcesDict[key]);
@@ -194,7 +192,11 @@ namespace BriveTor
                         AdapterListChangedEvent?.Invoke(new AdapterListChangedEventArgs(true, key));
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    Console.Out.WriteLine(ex);
+                    ComponentLogger.Instance.LogMessage(ex.ToString());
+                }
             }
 
             foreach (var key in commonKeys.ToList())

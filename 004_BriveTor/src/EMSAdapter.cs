@@ -124,10 +124,11 @@ namespace BriveTor
         private void InnerConnect()
         {
             ComponentLogger.Instance.LogTraceMessage("InnerConnect");
-            // A negative result means the channel did not open; no receive thread is started and
-            // CanStatus is left unchanged.
+            // A negative result means the channel did not open; no receive thread is started,
+            // CanStatus is left unchanged and the adapter is not connected.
             if (channel.OpenChannel(Bitrate[0], Bitrate[1]) < 0)
             {
+                AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN initialization: FAILED", LoggingEventType.Normal));
                 ComponentLogger.Instance.LogMessage("CAN initialization: FAILED", FennoFen.LogLevel.LowLevel, 2);
                 return;

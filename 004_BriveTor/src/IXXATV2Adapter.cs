@@ -135,6 +135,11 @@ namespace BriveTor
                 Disconnect();
                 retVal = false;
             }
+            finally
+            {
+                // The sockets opened above stay usable once the bus access layer is released.
+                DisposeVciObject(mBalObj);
+            }
             return (retVal);
         }
 
@@ -424,11 +429,16 @@ namespace BriveTor
             // Disable receive thread
             if (AdapterStatus != AdapterStatusType.NotConnected)
             {
-                // Changing the status ends the receive loop within one 100 ms wait. Dispose below
-                // does not wait for the thread.
+                // Changing the status ends the receive loop within one 100 ms wait. Unless this runs
+                // on that thread, it is waited for, so Dispose below does not release the reader
+                // under it.
                 AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("IXXAT->USB adapter released", LoggingEventType.Success));
                 ComponentLogger.Instance.LogMessage("IXXAT->USB adapter released", default(FennoFen.LogLevel), 8);
+            }
+            if (receiveThread != Thread.CurrentThread)
+            {
+                receiveThread?.Join();
             }
             // Dispose all used VCI objects in right order
             Dispose();
@@ -482,8 +492,9 @@ namespace BriveTor
         }
 
         /// <summary>
-        /// Objects are released in this sequence: scheduler, reader, writer, channel, then control.
-        /// Each call tolerates null, so Dispose is safe to call when InitSocket failed partway.
+        /// Objects are released in this sequence: scheduler, reader, writer, channel, control, then
+        /// the receive event. Each call tolerates null, so Dispose is safe to call when InitSocket
+        /// failed partway.
         /// </summary>
         public override void Dispose()
         {
@@ -493,6 +504,7 @@ namespace BriveTor
             DisposeVciObject(mWriter);
             DisposeVciObject(mCanChn);
             DisposeVciObject(mCanCtl);
+            DisposeVciObject(mRxEvent);
 
             receiveThread = null;
 

@@ -52,11 +52,11 @@ namespace BriveTor
                         supportedApis = data["RP1210Support"]["APIImplementations"];
                     }
                 }
-                // The prefixes are split on commas with no trimming, so a space after a comma
-                // becomes part of the file name.
+                // The prefixes are split on commas and trimmed, so a space after a comma is not
+                // part of the file name.
                 if (!supportedApis.Equals(""))
                 {
-                    string[] subStrings = supportedApis.Split(new char[] { ',' });
+                    string[] subStrings = supportedApis.Split(new char[] { ',' }, StringSplitOptions.TrimEntries);
                     foreach (string prefix in subStrings)
                     {
                         bool fileSuccess = false;
@@ -117,10 +117,9 @@ namespace BriveTor
                                     string protocolString = rp1210Data[protocolKey]["ProtocolString"];
                                     string[] devices = rp1210Data[protocolKey]["Devices"].Split(new char[] { ',' });
                                 
-                                    // Add throws if two protocols share a ProtocolString. This
-                                    // check sits outside the try block, so the exception leaves
-                                    // GetAdapters.
-                                    protocolSupportedDevices.Add(protocolString, devices);
+                                    // When two protocols share a ProtocolString, the first one
+                                    // is kept.
+                                    protocolSupportedDevices.TryAdd(protocolString, devices);
                                     protocolIndex = protocolIndex + 1;
                                 
                                 }
@@ -161,9 +160,9 @@ namespace BriveTor
                                                 device.DevicePrefix = prefix;
                                                 device.CanChannelNumber = mul + 1;
                                                 deviceDescriptions.Add(device.DeviceDescription);
-                                                // Add throws if two devices in the same file produce
-                                                // the same description.
-                                                deviceInfos.Add(device.DeviceDescription, device);
+                                                // When two devices in the same file produce the same
+                                                // description, the first one is kept.
+                                                deviceInfos.TryAdd(device.DeviceDescription, device);
                                             
                                         }
                                     }
@@ -183,7 +182,7 @@ namespace BriveTor
                                         // Channel parameter out.
                                         device.CanChannelNumber = 0;
                                         deviceDescriptions.Add(device.DeviceDescription);
-                                        deviceInfos.Add(device.DeviceDescription, device);
+                                        deviceInfos.TryAdd(device.DeviceDescription, device);
                                     }
                                    
                                     deviceIndex = deviceIndex + 1;
@@ -203,8 +202,8 @@ namespace BriveTor
                                     {
                                         if (pairs.Value.Contains(deviceSupportedList[i]))
                                         {
-                                            // Each protocol name ends with a trailing comma, so
-                                            // the later split leaves an empty last element.
+                                            // Each protocol name ends with a trailing comma, which
+                                            // the later split drops.
                                             deviceSupportedProtocols = deviceSupportedProtocols + pairs.Key + ",";
                                         }
                                     }
@@ -222,7 +221,7 @@ namespace BriveTor
                                         if (!keys2.Keys.Contains(deviceFullDescription))
                                         {
                                             RP1210DeviceInfo device = deviceInfos[deviceFullDescription];
-                                            device.SupportedProtocols = deviceSupportedProtocols.Split(new char[] { ',' });
+                                            device.SupportedProtocols = deviceSupportedProtocols.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                             keys2.Add(deviceFullDescription, new RP1210Adapter(device));
 
                                         }

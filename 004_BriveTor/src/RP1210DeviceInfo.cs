@@ -16,7 +16,7 @@ namespace BriveTor
         public int TimeStampWeight;
         public string RP1210Version;
         /// <summary>
-        /// The protocol strings of the device, with an empty last element.
+        /// The protocol strings of the device.
         /// </summary>
         public string[] SupportedProtocols;
 
