@@ -6,6 +6,7 @@ using System.Linq;
 using BriveTor;
 using FennoFen;
 using Stubs;
+using Tests.BriveTor;
 using UDSProtocolLib;
 using Xunit;
 
@@ -101,7 +102,7 @@ namespace Tests.UDSProtocolLib
             m_adapter2.ReceivedEvent += e => requests.Enqueue(e.ReceivedData.Take(1 + e.DataLength).ToArray());
             reflash.CommunicationControl(false);
             // Single frame to the ECU: length 2, service 0x28, sub-function 0x03 (disable both).
-            Assert.Contains(requests, f => f[0] == 0x7E0 && f[1] == 2 && f[2] == 0x28 && f[3] == 0x03);
+            Assert.True(DeviceTableFile.WaitFor(() => requests.Any(f => f[0] == 0x7E0 && f[1] == 2 && f[2] == 0x28 && f[3] == 0x03)));
         }
 
         [Fact]
