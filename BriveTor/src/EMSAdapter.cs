@@ -43,7 +43,7 @@ namespace BriveTor
         {
             ComponentLogger.Instance.LogTraceMessage("AutoBaudConnect Entry");
             // Value 0 is excluded so the "none" member is never tried as a bitrate.
-            var q = new Queue<BitrateType>(Enum.GetValues(typeof(BitrateType)).Cast<BitrateType>().Where(br => (int) br != 0).ToList());
+            var q = new Queue<BitrateType>(Enum.GetValues(typeof(BitrateType)).Cast<BitrateType>().Where(br => br != BitrateType.none).ToList());
             Bitrate = BitrateTypeToEMSBitrate(q.Dequeue());
             InnerConnect();
             Thread.Sleep(1000);
@@ -81,12 +81,12 @@ namespace BriveTor
             if (CanStatus != CanStatusType.NotConnected)
             {
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("Bitrate Detected: " + string.Join(",", Bitrate), LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("Bitrate Detected: " + string.Join(",", Bitrate), FennoFen.LogLevel.LowLevel, 8);
+                ComponentLogger.Instance.LogMessage("Bitrate Detected: " + string.Join(",", Bitrate), FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
             }
             else
             {
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("Bitrate detection failed, adapter disconnected! ", LoggingEventType.Error));
-                ComponentLogger.Instance.LogMessage("Bitrate detection failed, adapter disconnected! ", FennoFen.LogLevel.LowLevel, 2);
+                ComponentLogger.Instance.LogMessage("Bitrate detection failed, adapter disconnected! ", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogError);
                 Disconnect();
             }
         }
@@ -130,7 +130,7 @@ namespace BriveTor
             {
                 AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN initialization: FAILED", LoggingEventType.Normal));
-                ComponentLogger.Instance.LogMessage("CAN initialization: FAILED", FennoFen.LogLevel.LowLevel, 2);
+                ComponentLogger.Instance.LogMessage("CAN initialization: FAILED", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogError);
                 return;
             }
 
@@ -178,7 +178,7 @@ namespace BriveTor
             {
                 AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("EMS->USB adapter released", LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("EMS->USB adapter released", FennoFen.LogLevel.LowLevel, 8);
+                ComponentLogger.Instance.LogMessage("EMS->USB adapter released", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
             }
             // Each shutdown step may throw once the adapter is gone; failures are swallowed so
             // Dispose is always reached.
@@ -256,12 +256,12 @@ namespace BriveTor
                                     if (CanStatus == CanStatusType.ConnectionLost)
                                     {
                                         InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN bus reconnected!", LoggingEventType.Success));
-                                        ComponentLogger.Instance.LogMessage("CAN bus reconnected!", FennoFen.LogLevel.LowLevel, 8);
+                                        ComponentLogger.Instance.LogMessage("CAN bus reconnected!", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
                                     }
                                     else if (CanStatus == CanStatusType.NotConnected)
                                     {
                                         InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN bus connected!", LoggingEventType.Success));
-                                        ComponentLogger.Instance.LogMessage("CAN bus connected!", FennoFen.LogLevel.LowLevel, 8);
+                                        ComponentLogger.Instance.LogMessage("CAN bus connected!", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
                                     }
                                     // Any received frame marks the bus as connected, which also
                                     // ends the auto-detection loop.
@@ -275,7 +275,7 @@ namespace BriveTor
                                 break;
                             case CPC_Message.message_type.CPC_MSG_T_CANERROR:
                                 Console.WriteLine("EMS CAN Error: ");
-                                ComponentLogger.Instance.LogMessage("EMS CAN Error", FennoFen.LogLevel.LowLevel, 2);
+                                ComponentLogger.Instance.LogMessage("EMS CAN Error", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogError);
                                 break;
                             case CPC_Message.message_type.CPC_MSG_T_CANSTATE:
                                 // Only a connected bus is marked lost; the channel is then
@@ -284,7 +284,7 @@ namespace BriveTor
                                 {
                                     CanStatus = CanStatusType.ConnectionLost;
                                     InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("CAN connection lost!", LoggingEventType.Error));
-                                    ComponentLogger.Instance.LogMessage("CAN connection lost!", FennoFen.LogLevel.LowLevel, 2);
+                                    ComponentLogger.Instance.LogMessage("CAN connection lost!", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogError);
                                     channel?.CloseChannel();
                                     channel.OpenChannel(Bitrate[0], Bitrate[1]);
                                     channel.Control(CPC_Channel.CONTR_CAN_Message | CPC_Channel.CONTR_CONT_ON);

@@ -123,7 +123,7 @@ namespace BriveTor
                 retVal = true;
 
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("IXXAT->CAN controller started successfully", LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("IXXAT->CAN controller started successfully", default(FennoFen.LogLevel), 8);
+                ComponentLogger.Instance.LogMessage("IXXAT->CAN controller started successfully", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
             }
             catch (Exception ex)
             {
@@ -140,7 +140,7 @@ namespace BriveTor
                 // The sockets opened above stay usable once the bus access layer is released.
                 DisposeVciObject(mBalObj);
             }
-            return (retVal);
+            return retVal;
         }
 
         private int printCase = 0;
@@ -434,7 +434,7 @@ namespace BriveTor
                 // under it.
                 AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("IXXAT->USB adapter released", LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("IXXAT->USB adapter released", default(FennoFen.LogLevel), 8);
+                ComponentLogger.Instance.LogMessage("IXXAT->USB adapter released", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
             }
             if (receiveThread != Thread.CurrentThread)
             {

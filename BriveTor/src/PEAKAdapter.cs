@@ -73,7 +73,7 @@ namespace BriveTor
                 CanStatus = CanStatusType.NotConnected;
                 AdapterStatus = AdapterStatusType.NotConnected;
                 InvokeEvent(AdapterEventType.LoggingInfo, new LoggingInfoEventArgs("PEAK->USB adapter released", LoggingEventType.Success));
-                ComponentLogger.Instance.LogMessage("PEAK->USB adapter released", FennoFen.LogLevel.LowLevel, 8);
+                ComponentLogger.Instance.LogMessage("PEAK->USB adapter released", FennoFen.LogLevel.LowLevel, (long)FennoFen.LogCategory.LogInfo);
             }
             PCANBasic.Uninitialize(Channel);
             receiveThread = null;

@@ -24,7 +24,7 @@ namespace BriveTor
         public static Dictionary<string, CanAdapter> GetAdapters()
         {
             ComponentLogger.Instance.LogTraceMessage("GetAdapters");
-            Dictionary<string, CanAdapter> keys2 = new Dictionary<string, CanAdapter>();
+            Dictionary<string, CanAdapter> adapters = new Dictionary<string, CanAdapter>();
             FileIniDataParser parser = new FileIniDataParser();
             IniData data;
                    //Read from the ini file
@@ -77,7 +77,7 @@ namespace BriveTor
                             int NumberOfRTSCTSSessions = 0;
                             int TimeStampWeight = 0;
                             string RP1210Version = "";
-                            bool CANAutoBaud = false; ;
+                            bool CANAutoBaud = false;
                             String devicesSupported = "";
                             String protocolsSupported = "";
                             int protocolIndex = 0;
@@ -218,11 +218,11 @@ namespace BriveTor
                                         // The first description wins across vendor files. A later
                                         // vendor with the same description is skipped, but its
                                         // channels still move the cursor forward.
-                                        if (!keys2.Keys.Contains(deviceFullDescription))
+                                        if (!adapters.Keys.Contains(deviceFullDescription))
                                         {
                                             RP1210DeviceInfo device = deviceInfos[deviceFullDescription];
                                             device.SupportedProtocols = deviceSupportedProtocols.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                                            keys2.Add(deviceFullDescription, new RP1210Adapter(device));
+                                            adapters.Add(deviceFullDescription, new RP1210Adapter(device));
 
                                         }
                                         currentChannel++;
@@ -234,7 +234,7 @@ namespace BriveTor
                 }
             }
 
-            return keys2;
+            return adapters;
         }
         /// <summary>
         /// This is true only when AdapterStatus is Connected. Connect sets that once the DLL loads,
