@@ -27,10 +27,7 @@ namespace UDSProtocolLib
             Default = 0x01
         }
 
-        /// <summary>
-        /// 61698 is 0xF102.
-        /// </summary>
-        private const int VARIANT_ID_PDDI_SPEC_REV5 = 61698;//0xF102;
+        private const int VARIANT_ID_PDDI_SPEC_REV5 = 0xF102;
         private const int VARIANT_ID_PDDI_RESERVED_ECU_VARIANT_ID = 0xF10000;
 
         public enum UDSResponse_t
@@ -100,26 +97,26 @@ namespace UDSProtocolLib
         {
             try
             {
-                switch (((long[])e.ReceivedData)[0].ToString("X"))
+                switch (e.ReceivedData[0].ToString("X"))
                 {
                     case "62":
                         // Values are joined one byte per element, low byte first. For example,
                         // elements [1]=0x02 and [2]=0xF1 give 0xF1*256+0x02 in this ID.
-                        ushort receivedID = (ushort)(((long[])e.ReceivedData)[2] * 16 * 16 + ((long[])e.ReceivedData)[1]);
+                        ushort receivedID = (ushort)(e.ReceivedData[2] * 16 * 16 + e.ReceivedData[1]);
                         switch (receivedID)
                         {
                             case (ushort)UDSIdentifier.VARIANT_ID:
-                                m_ECUVariantID = (int)(((long[])e.ReceivedData)[6] * 256 * 256 * 256 + ((long[])e.ReceivedData)[5] * 256 * 256 + ((long[])e.ReceivedData)[4] * 256 + ((long[])e.ReceivedData)[3]);
+                                m_ECUVariantID = (int)(e.ReceivedData[6] * 256 * 256 * 256 + e.ReceivedData[5] * 256 * 256 + e.ReceivedData[4] * 256 + e.ReceivedData[3]);
                                 break;
                             case (ushort)UDSIdentifier.CUSTOMER_ID:
-                                m_accessID = (ushort)(((long[])e.ReceivedData)[4] * 256 + ((long[])e.ReceivedData)[3]);
+                                m_accessID = (ushort)(e.ReceivedData[4] * 256 + e.ReceivedData[3]);
                                 break;
                             default:
                                 break;
                         }
                         break;
                     case "71":
-                        receivedID = (ushort)(((long[])e.ReceivedData)[2] * 16 * 16 + ((long[])e.ReceivedData)[3]);
+                        receivedID = (ushort)(e.ReceivedData[2] * 16 * 16 + e.ReceivedData[3]);
                         switch (receivedID)
                         {
                             case (ushort)RoutineType.AppEraseCheck:
@@ -150,14 +147,14 @@ namespace UDSProtocolLib
 
                     case "74":
                         m_requestDownload = true;
-                        m_ECUByteSize = (int)((long[])e.ReceivedData)[1];
+                        m_ECUByteSize = (int)e.ReceivedData[1];
                         // A length byte of 0x02 reads the block size from two elements, otherwise
                         // from four, most significant byte first. The block size limits the
                         // TRANSFER DATA payload below.
                         if (m_ECUByteSize == 0x02)
-                            m_ECUBlockSize = (int)(((long[])e.ReceivedData)[2] * 256 + ((long[])e.ReceivedData)[3]);
+                            m_ECUBlockSize = (int)(e.ReceivedData[2] * 256 + e.ReceivedData[3]);
                         else
-                            m_ECUBlockSize = (int)(((long[])e.ReceivedData)[2] * 256 * 256 * 256 + ((long[])e.ReceivedData)[3] * 256 * 256 + ((long[])e.ReceivedData)[4] * 256 + ((long[])e.ReceivedData)[5]);
+                            m_ECUBlockSize = (int)(e.ReceivedData[2] * 256 * 256 * 256 + e.ReceivedData[3] * 256 * 256 + e.ReceivedData[4] * 256 + e.ReceivedData[5]);
 
                         break;
                     case "76":
@@ -215,7 +212,7 @@ namespace UDSProtocolLib
                 // Only in boot mode and above spec rev 5, and not the reserved ID, does the ECU
                 // get the diagnostic session, with communication and DTC setting turned off;
                 // otherwise boot mode goes straight to security access.
-                if ((PartorSpecRevLevel > (int)VARIANT_ID_PDDI_SPEC_REV5) && (PartorSpecRevLevel != VARIANT_ID_PDDI_RESERVED_ECU_VARIANT_ID))
+                if ((PartorSpecRevLevel > VARIANT_ID_PDDI_SPEC_REV5) && (PartorSpecRevLevel != VARIANT_ID_PDDI_RESERVED_ECU_VARIANT_ID))
                 {
                     try
                     {
@@ -238,7 +235,7 @@ namespace UDSProtocolLib
                     }
                     try
                     {
-                        ControlDTCSetting(false); ;
+                        ControlDTCSetting(false);
                     }
                     catch (Exception ex)
                     {
@@ -452,7 +449,7 @@ namespace UDSProtocolLib
                     m_requestDownload = false;
                     try
                     {
-                        udsManager.ExecuteService((byte)0x34/*request download*/, value);
+                        udsManager.ExecuteService(0x34/*request download*/, value);
                         m_dataReceived.WaitOne(1000);
                        
                     }
@@ -480,7 +477,7 @@ namespace UDSProtocolLib
                         m_transferData = false;
                         try
                         {
-                            udsManager.ExecuteService((byte)0x36 /*TRANSFER DATA */, sendArray);
+                            udsManager.ExecuteService(0x36 /*TRANSFER DATA */, sendArray);
                             m_dataReceived.WaitOne(1000);
                          
                         }
@@ -500,7 +497,7 @@ namespace UDSProtocolLib
                     m_requestTransferExit = false;
                     try
                     {
-                        udsManager.ExecuteService((byte)0x37, null);
+                        udsManager.ExecuteService(0x37, null);
                         m_dataReceived.WaitOne(1000);
                     }
                     catch (Exception ex)
