@@ -28,7 +28,7 @@ namespace cpclibnet.messages {
     public bool IsBusOff() {
       // Bit 7 (value 128) of the state byte marks bus off; it can be set together with the warning
       // bit.
-      return (State & 128) == 128;
+      return (State & cpclibnet_cxx_swig.CPC_CAN_STATE_BUSOFF) == cpclibnet_cxx_swig.CPC_CAN_STATE_BUSOFF;
     }
     /// <summary>
     /// Returns true, if the channel state is warning limit reached.
@@ -36,7 +36,7 @@ namespace cpclibnet.messages {
     /// <returns></returns>
     public bool IsWarningLimitReached() {
       // Bit 6 (value 64) marks that the warning limit was reached.
-      return (State & 64) == 64;
+      return (State & cpclibnet_cxx_swig.CPC_CAN_STATE_ERROR) == cpclibnet_cxx_swig.CPC_CAN_STATE_ERROR;
     }
   }
 }
