@@ -26,16 +26,14 @@ namespace Applications.Core.Interop.Windows
                 {
                     case AuthenticationResult.NotAuthenticated:
                         _result = ValidationResult.AccessDenied;
-                        EventArgs eventArgsData = new EventArgs();
-                        Validated?.Invoke(this, eventArgsData);
+                        Validated?.Invoke(this, new EventArgs());
                         break;
                     case AuthenticationResult.Authenticated:
                         _result = ValidationResult.AccessGranted;
                         // Only a provider that authenticated successfully is remembered for
                         // sign-out.
                         _authenticationProviderToBeSignedOut = (AuthenticationProvider)sender;
-                        EventArgs eventArgs = new EventArgs();
-                        Validated?.Invoke(this, eventArgs);
+                        Validated?.Invoke(this, new EventArgs());
                         break;
                 }
 
@@ -111,8 +109,7 @@ namespace Applications.Core.Interop.Windows
                 provider.Authenticated += OnAuthenticated;
                 provider.BeginAuthentication();
                 _currentState = AccessControllerState.Validating;
-                EventArgs eventArgs = new EventArgs();
-                Validating?.Invoke(this, eventArgs);
+                Validating?.Invoke(this, new EventArgs());
             }
         }
 
